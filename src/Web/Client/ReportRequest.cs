@@ -1,6 +1,5 @@
 using System;
 using Soltera.Data;
-using Soltera.Web.Client.Security;
 
 namespace Soltera.Web.Client
 {

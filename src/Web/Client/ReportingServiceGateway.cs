@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 
 using Soltera.Data;
-using Soltera.Web.Client.Security;
 
 namespace Soltera.Web.Client
 {

@@ -1,5 +1,4 @@
 using Soltera.Data;
-using Soltera.Web.Client.Security;
 
 namespace Soltera.Web.Client
 {

@@ -1,5 +1,3 @@
-using Soltera.Web.Client.Security;
-
 namespace Soltera.Web.Client
 {
 	/// <summary>

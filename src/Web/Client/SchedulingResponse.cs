@@ -1,7 +1,6 @@
 using System;
 
 using Soltera.Data;
-using Soltera.Web.Client.Security;
 
 namespace Soltera.Web.Client
 {
