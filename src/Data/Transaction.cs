@@ -27,6 +27,7 @@ namespace Soltera.Data
         /// <summary>
         /// Transaction ID assigned by the gateway
         /// </summary>
+        [XmlIgnore]
         public String transaction_id { get; set; }
         /// <summary>
         /// Every field is a string, so amounts, dates and flags arrive exactly as reported,

@@ -220,7 +220,7 @@ namespace Soltera.Utilities
         /// </summary>
         /// <typeparam name="T"><see cref="EventArgs"/> for the event handler</typeparam>
         /// <param name="eventHandler">target for the event</param>
-        public static void RemoveEventSubscribers<T>(EventHandler<T> eventHandler) where T : EventArgs
+        public static void RemoveEventSubscribers<T>(ref EventHandler<T> eventHandler) where T : EventArgs
         {
             // A null handler means there are no subscribers, so there is nothing to remove.
             if (eventHandler != null)
@@ -236,8 +236,6 @@ namespace Soltera.Utilities
                 {
                     foreach (EventHandler<T> handler in eventDelegates)
                     {
-                        // The handler is received by value, so these removals change only the
-                        // local copy; the caller's event field keeps its subscribers.
                         eventHandler -= handler;
                     }
                 }

@@ -40,7 +40,7 @@ namespace Soltera.Web.Client
 				webRequest = WebRequest.Create(DestinationURI());
 				webRequest.Method = "POST";
 				webRequest.ContentType = "application/x-www-form-urlencoded";
-				string queryString = AccessQuery() + "&" + request.ToQueryString();
+				string queryString = request.ToQueryString(AccessQuery());
 				// Set from the character count, so it matches the UTF-8 byte count only while the
 				// query string is all ASCII.
 				webRequest.ContentLength = queryString.Length;

@@ -135,7 +135,7 @@ namespace Soltera.Web.Client
 		internal static readonly string TOKEN_ID = VariableName.token_id.ToString();
 		internal static readonly string TRANSACTION_DESCRIPTION = VariableName.transaction_description.ToString();
 		internal static readonly string TRANSACTION_TIMESTAMP = VariableName.transaction_timestamp.ToString();
-		internal static readonly string TRANSACTION_TYPE = VariableName.transaction_timestamp.ToString();
+		internal static readonly string TRANSACTION_TYPE = VariableName.transaction_type.ToString();
 
 		internal static readonly string FIRST_NAME = VariableName.first_name.ToString();
 		internal static readonly string LAST_NAME = VariableName.last_name.ToString();

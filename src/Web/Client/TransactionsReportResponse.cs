@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Text.Json;
+using System.Xml.Linq;
 using Soltera.Data;
 using Soltera.Utilities.Csv;
+using Soltera.Utilities.Xml;
 
 namespace Soltera.Web.Client
 {
@@ -73,12 +76,15 @@ namespace Soltera.Web.Client
 
         internal void FetchDetails_XML(String strDetails)
         {
-            throw new NotImplementedException("In Memory Persistance of XML report");
+            // One <transaction> element per row under the root, each read on its own.
+            details = XDocument.Parse(strDetails).Root.Elements("transaction")
+                .Select(element => XMLHelper.FromXml<Transaction>(element.ToString())).ToList();
         }
 
         internal void FetchDetails_JSON(String strDetails)
         {
-            throw new NotImplementedException("In Memory Persistance of JSON report");
+            // An array of objects keyed by Transaction's property names.
+            details = JsonSerializer.Deserialize<List<Transaction>>(strDetails);
         }
     }
 }
