@@ -31,9 +31,13 @@ namespace Soltera.Tests
     {
         private static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
 
-        private static CardTransactionRequest Card(string number, double amount, string lastName = "Lee")
+        private static CardTransactionRequest Card(string number, double? amount, string lastName = "Lee")
         {
-            return new CardTransactionRequest { CardNumber = number, CardExpiration = "2812", Amount = new SolteraAmount(amount), Person = new Person("Ann", lastName) };
+            return new CardTransactionRequest
+            {
+                CardNumber = number, CardExpiration = "2812", Person = new Person("Ann", lastName),
+                Amount = amount.HasValue ? new SolteraAmount(amount.Value) : null
+            };
         }
 
         private static CheckTransactionRequest Check(double amount)
@@ -114,9 +118,7 @@ namespace Soltera.Tests
         [Fact]
         public void Store_ThenSaleByToken()
         {
-            CardTransactionRequest store = Card("4111111111111111", 0, "Stored");
-            store.Amount = null;
-            CardTransactionResponse stored = SolteraGateway.Transaction.Store(store);
+            CardTransactionResponse stored = SolteraGateway.Transaction.Store(Card("4111111111111111", null, "Stored"));
             Assert.True(stored.Approved.Value);
 
             var sale = new CardTransactionRequest { TokenID = stored.TransactionID, Amount = new SolteraAmount(8.00) };
@@ -185,9 +187,7 @@ namespace Soltera.Tests
         [Fact]
         public void Schedule_SetupEditStatusAndCancel()
         {
-            CardTransactionRequest store = Card("4111111111111111", 0, "Monthly");
-            store.Amount = null;
-            CardTransactionResponse stored = SolteraGateway.Transaction.Store(store);
+            CardTransactionResponse stored = SolteraGateway.Transaction.Store(Card("4111111111111111", null, "Monthly"));
             DateTime start = DateTime.Today.AddDays(7);
             var setup = new SchedulingRequest
             {
