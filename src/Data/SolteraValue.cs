@@ -21,7 +21,7 @@ namespace Soltera.Data
         public override string ToString()
         {
             // An unset value prints as the text "null", so check IsNull before sending ToString().
-            return IsNull() ? "null" : t.ToString();
+            return IsNull() ? "null" : System.Convert.ToString(t, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -22,9 +22,9 @@ namespace Soltera.Web.Client
 			String value = Lookup(RECURRING_PAYMENT_AMOUNT);
 			if (!string.IsNullOrEmpty(value))
 			{
-				// double.Parse and int.Parse use the current culture and throw on malformed
-				// values, so a bad field fails the whole constructor.
-				recurringPaymentAmount = new SolteraAmount(double.Parse(value));
+				// double.Parse reads a dot as the decimal mark in any culture; it and int.Parse
+				// throw on malformed values, so a bad field fails the whole constructor.
+				recurringPaymentAmount = new SolteraAmount(double.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
 			}
 			value = Lookup(RECURRING_PAYMENTS_REMAINING);
 			if (!string.IsNullOrEmpty(value))

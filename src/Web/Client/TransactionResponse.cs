@@ -29,11 +29,11 @@ namespace Soltera.Web.Client
 			}
 			string transactionAmount = this[Request.TRANSACTION_AMOUNT];
 			if (!string.IsNullOrEmpty(transactionAmount)) {
-				this.amount = new SolteraAmount(double.Parse(transactionAmount));
+				this.amount = new SolteraAmount(double.Parse(transactionAmount, System.Globalization.CultureInfo.InvariantCulture));
 			}
 			string requestedAmount = this[Request.REQUEST_AMOUNT];
 			if (!string.IsNullOrEmpty(requestedAmount)) {
-				this.requestAmount = new SolteraAmount(double.Parse(requestedAmount));
+				this.requestAmount = new SolteraAmount(double.Parse(requestedAmount, System.Globalization.CultureInfo.InvariantCulture));
 			}
 			string firstName = Lookup(Request.FIRST_NAME);
 			string lastName = Lookup(Request.LAST_NAME);

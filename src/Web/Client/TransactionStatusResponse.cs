@@ -20,7 +20,7 @@ namespace Soltera.Web.Client
             // here.
             String stransactionamount = this[Request.TRANSACTION_AMOUNT];
             if (!String.IsNullOrEmpty(stransactionamount))
-                amount = new SolteraAmount(Double.Parse(stransactionamount));
+                amount = new SolteraAmount(Double.Parse(stransactionamount, System.Globalization.CultureInfo.InvariantCulture));
             String sfound = this[Request.FOUND];
             if (!String.IsNullOrEmpty(sfound))
                 found = new SolteraBoolean(AsBoolean(sfound));

@@ -157,7 +157,7 @@ namespace Soltera.Web.Client
             {
                 amount = value;
                 // A null reference and an amount holding double.MinValue both clear the field. Any
-                // other amount is sent as double.ToString() in the current culture, so 12.5
+                // other amount is sent as double.ToString() in the invariant culture, so 12.5
                 // becomes "12.5".
                 if (SolteraAmount.IsNull(value))
                     Set(AMOUNT, null);
