@@ -160,11 +160,15 @@ namespace Soltera.Utilities
                     }
                     else
                     {
-                        // A type with no string converter and not an enum leaves the result null
-                        // while still reporting success.
+                        // A type with no string converter that is not an enum can't be
+                        // converted, so the conversion fails.
                         if (type.IsEnum)
                         {
                             returnV = Enum.Parse(type, value);
+                        }
+                        else
+                        {
+                            returnValueSet = false;
                         }
                     }
                 }
@@ -368,6 +372,10 @@ namespace Soltera.Utilities
                             {
                                 result = Convert.ChangeType(value, targetType);
                             }
+                            else
+                            {
+                                throw new NotSupportedException();
+                            }
                         }
                     }
                 }
@@ -381,8 +389,6 @@ namespace Soltera.Utilities
                         targetType.FullName), ex);
             }
 
-            // May return null without throwing when no conversion route applies to a non-null
-            // value.
             return result;
         }
 
@@ -444,6 +450,10 @@ namespace Soltera.Utilities
                                 if (value is IConvertible)
                                 {
                                     returnV = Convert.ChangeType(value, targetType);
+                                }
+                                else
+                                {
+                                    returnValueSet = false;
                                 }
                             }
                         }

@@ -40,7 +40,7 @@ namespace Soltera.Utilities.Configuration
         {
             T tValue = AppSettings<T>(sKey, default(T));
             // A value equal to default(T), such as 0 or false, is treated as missing and throws.
-            if (tValue.Equals(default(T)))
+            if (Equals(tValue, default(T)))
             {
                 throw new Exception(String.Format("Missing required key \"{0}\"", sKey));
             }

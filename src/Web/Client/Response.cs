@@ -34,6 +34,10 @@ namespace Soltera.Web.Client
 					Set(Request.ERROR_CODE, "1000");
 					Set(Request.ERROR_MESSAGE, ex.Message);
 				}
+			} else {
+				Set(Request.ERROR, bool.TrueString);
+				Set(Request.ERROR_CODE, "1000");
+				Set(Request.ERROR_MESSAGE, "Bad response: empty");
 			}
 		}
 
