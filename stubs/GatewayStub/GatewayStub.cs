@@ -134,10 +134,14 @@ namespace Soltera.Stubs
                 catch (Exception ex)
                 {
                     int code = ex is Refusal ? ((Refusal)ex).Code : BAD_REQUEST;
-                    // Reports carry data, not key/value pairs, so their errors are HTTP statuses.
-                    if (api == "rsapi")
-                        status = code == UNKNOWN_CREDENTIALS ? 403 : 400;
                     body = "error=true&error_code=" + code + "&error_message=" + HttpUtility.UrlEncode(ex.Message);
+                    // Reports carry data, not key/value pairs, so their errors are 6xx statuses
+                    // with the message as the body.
+                    if (api == "rsapi")
+                    {
+                        status = code == UNKNOWN_CREDENTIALS ? 601 : 611;
+                        body = ex.Message;
+                    }
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.StatusCode = status;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Soltera.Data;
 using Soltera.Stubs;
@@ -103,6 +104,9 @@ namespace Soltera.Tests
             var credit = Assert.IsType<CardTransactionResponse>(SolteraGateway.Transaction.Credit(Card("6011111111111117", 12.00)));
             Assert.True(credit.Approved.Value);
             Assert.Same(CardBrand.DISCOVER, credit.CardBrand);
+
+            var debit = new DebitCardTransactionRequest { CardNumber = "4111111111111111", Amount = new SolteraAmount(6.00) };
+            Assert.IsType<CardTransactionResponse>(SolteraGateway.Transaction.Credit(debit));
         }
 
         [Fact]
@@ -213,13 +217,16 @@ namespace Soltera.Tests
         [Fact]
         public void TransactionsReport_InMemory_KeepsTheFilteredRows()
         {
-            CardTransactionResponse sale = SolteraGateway.Transaction.Sale(Card("4111111111111111", 33.00, "Reported"));
-            var request = new TransactionsReportRequest { StartDate = Today, EndDate = Today, Name = "Ann Reported", ReportFormat = ReportFormat.JSON };
+            CardTransactionResponse sale = SolteraGateway.Transaction.Sale(Card("4111111111111111", 33.00, "Répörted"));
+            var request = new TransactionsReportRequest { StartDate = Today, EndDate = Today, Name = "Ann Répörted", ReportFormat = ReportFormat.JSON };
             TransactionsReportResponse report = SolteraGateway.Report.Transactions(request);
             Assert.True(report.Success());
             Transaction row = Assert.Single(report.Details);
             Assert.Equal(sale.TransactionID, row.TransactionID);
             Assert.Equal("33.00", row.transaction_amount);
+
+            request.ReportFormat = ReportFormat.CSV;
+            Assert.Equal("Ann Répörted", Assert.Single(SolteraGateway.Report.Transactions(request).Details).name);
         }
 
         [Fact]
@@ -260,6 +267,36 @@ namespace Soltera.Tests
             Assert.False(sale.Success());
             Assert.True(sale.Error);
             Assert.NotEqual(0, sale.ErrorCode);
+
+            TransactionsReportResponse report = SolteraGateway.Report.Transactions(new TransactionsReportRequest(new SolteraAccount("demo-account", "wrong-key")));
+            Assert.Equal(601, report.ErrorCode);
+            Assert.Contains("Unknown account_id", report.ErrorMessage);
+        }
+
+        [Fact]
+        public void AmountsUnderACommaDecimalCulture_GoAndComeWithADot()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                CardTransactionResponse sale = SolteraGateway.Transaction.Sale(Card("4111111111111111", 12.50));
+                Assert.Equal(12.50, sale.Amount.Value);
+                Assert.Equal(12.50, SolteraGateway.Transaction.Status(sale.TransactionID).Amount.Value);
+                var setup = new SchedulingRequest
+                {
+                    TokenID = sale.TransactionID, RecurringPaymentAmount = new SolteraAmount(9.75),
+                    RecurringSchedule = RecurringSchedule.PERIOD_1M, StartDate = new SolteraDate(DateTime.Today.AddDays(7))
+                };
+                Assert.Equal(9.75, SolteraGateway.Schedule.Setup(setup).RecurringPaymentAmount.Value);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -42,6 +42,7 @@ namespace Soltera.Tests
             Assert.False(malformed.Success());
             Assert.True(malformed.Error);
             Assert.Equal(1000, malformed.ErrorCode);
+            Assert.False(new CardTransactionResponse("").Success());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Soltera.Utilities;
 using Soltera.Utilities.Configuration;
 using Xunit;
@@ -23,6 +24,11 @@ namespace Soltera.Tests
             int value;
             Assert.False(ObjectHelper.TryConvertFromString("forty", out value));
             Assert.Throws<NotSupportedException>(() => ObjectHelper.ConvertTo<int>("forty"));
+
+            KeyValuePair<int, int> pair;
+            Assert.False(ObjectHelper.TryConvertFromString("1", out pair));
+            Assert.False(ObjectHelper.TryConvertTo(new object(), out value));
+            Assert.Throws<NotSupportedException>(() => ObjectHelper.ConvertTo<int>(new object()));
         }
 
         [Fact]

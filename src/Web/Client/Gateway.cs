@@ -96,7 +96,11 @@ namespace Soltera.Web.Client
 				connection.ContentLength = requestQueryString.Length; 
 				Stream requestStream = connection.GetRequestStream();
 				requestStream.Write(Encoding.UTF8.GetBytes(requestQueryString), 0, requestQueryString.Length);
-				httpResponse = (HttpWebResponse)connection.GetResponse();
+				try {
+					httpResponse = (HttpWebResponse)connection.GetResponse();
+				} catch (WebException ex) when (ex.Response != null) {
+					httpResponse = (HttpWebResponse)ex.Response;
+				}
 				if(httpResponse.StatusCode.Equals(HttpStatusCode.OK)) {
 					Stream responseStream = httpResponse.GetResponseStream(); 
 					streamReader = new StreamReader(responseStream);
@@ -130,7 +134,7 @@ namespace Soltera.Web.Client
 			TransactionResponse result = null;
 			TransactionResponse tempResponse = null;
 			result = tempResponse = new TransactionResponse(strResponse);
-			if ( result.TenderType == TenderType.CARD || result.TenderType == TenderType.EBT || result.TenderType == TenderType.GIFT ) {
+			if ( result.TenderType == TenderType.CARD || result.TenderType == TenderType.DEBIT || result.TenderType == TenderType.EBT || result.TenderType == TenderType.GIFT ) {
 				result = new CardTransactionResponse(tempResponse);
 				tempResponse.Dispose();
 			} else if( result.TenderType == TenderType.ACH ) {

@@ -46,7 +46,15 @@ namespace Soltera.Web.Client
 				webRequest.ContentLength = queryString.Length;
 				Stream stream = webRequest.GetRequestStream();
 				stream.Write(System.Text.Encoding.UTF8.GetBytes(queryString), 0, queryString.Length);
-				webResponse = (HttpWebResponse)webRequest.GetResponse();
+				try
+				{
+					webResponse = (HttpWebResponse)webRequest.GetResponse();
+				}
+				catch (WebException e) when (e.Response != null)
+				{
+					// Error statuses throw; their response is read below like any other.
+					webResponse = (HttpWebResponse)e.Response;
+				}
 				if (webResponse.StatusCode == HttpStatusCode.OK)
 				{
 					// A success response is built from a synthetic query string, since the body

@@ -23,7 +23,8 @@ namespace Soltera.Web.Client
 				{
 					lock (_theLock)
 					{
-						_theOnlyQSAPI = new QuickSwipeGateway();
+						if (_theOnlyQSAPI == null)
+							_theOnlyQSAPI = new QuickSwipeGateway();
 					}
 				}
 				return _theOnlyQSAPI;
@@ -38,7 +39,8 @@ namespace Soltera.Web.Client
 				{
 					lock (_theLock)
 					{
-						_theOnlySLAPI = new SchedulingLayerGateway();
+						if (_theOnlySLAPI == null)
+							_theOnlySLAPI = new SchedulingLayerGateway();
 					}
 				}
 				return _theOnlySLAPI;
@@ -53,7 +55,8 @@ namespace Soltera.Web.Client
 				{
 					lock (_theLock)
 					{
-						_theOnlyRSAPI = new ReportingServiceGateway();
+						if (_theOnlyRSAPI == null)
+							_theOnlyRSAPI = new ReportingServiceGateway();
 					}
 				}
 				return _theOnlyRSAPI;

@@ -60,9 +60,8 @@ namespace Soltera.Web.Client
             // Cleared first, so that rows from an earlier call are not left in details if
             // deserialization throws.
             details = null;
-            // The report text is encoded as ASCII, so any character outside ASCII becomes '?'
-            // before parsing.
-            MemoryStream memoryStream = new MemoryStream(System.Text.ASCIIEncoding.ASCII.GetBytes(strDetails));
+            // The report text is encoded as UTF-8, the encoding the serializer reads it back in.
+            MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(strDetails));
 
             CsvSerializer<Transaction> serializer = new CsvSerializer<Transaction>();
             // Text qualifiers and line numbers are both turned off for this report layout.
