@@ -114,10 +114,10 @@ namespace Soltera.Web.Client
 			return response;
 		}
 
-		internal virtual Response BuildResponse(String quirySting, ReportRequest request)
+		internal virtual Response BuildResponse(String queryString, ReportRequest request)
 		{
 			if (request is TransactionsReportRequest)
-				return new TransactionsReportResponse(quirySting);
+				return new TransactionsReportResponse(queryString);
 			else
 				throw new NotSupportedException(request.GetType().ToString());
 

@@ -20,8 +20,8 @@ namespace Soltera.Web.Client
         /// Constructs the transaction report lookup result from the query-string
         /// based http response. Used internally.
         /// </summary>
-        /// <param name="quiryString">Query string http response</param>
-        internal TransactionsReportResponse(String quiryString) : base(quiryString) { }
+        /// <param name="queryString">Query string http response</param>
+        internal TransactionsReportResponse(String queryString) : base(queryString) { }
 
         /// <summary>
         /// Constructs the transaction report lookup response from the failure
