@@ -33,12 +33,12 @@ namespace Soltera.Web.Client
 
 		public SchedulingResponse Setup(SchedulingRequest request)
 		{
-			return new SchedulingResponse(Process((Request)request, SchedulingAction.SETUP.ToQueryString()));
+			return new SchedulingResponse(Process(request, SchedulingAction.SETUP.ToQueryString()));
 		}
 
 		public SchedulingResponse Edit(SchedulingRequest request)
 		{
-			return new SchedulingResponse(Process((Request)request, SchedulingAction.EDIT.ToQueryString()));
+			return new SchedulingResponse(Process(request, SchedulingAction.EDIT.ToQueryString()));
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace Soltera.Web.Client
 			{
 				request = new SchedulingRequest();
 				request.RecurringID = recurringID;
-				return new SchedulingResponse(Process((Request)request, SchedulingAction.CANCEL.ToQueryString()));
+				return new SchedulingResponse(Process(request, SchedulingAction.CANCEL.ToQueryString()));
 			}
 			finally
 			{
@@ -77,7 +77,7 @@ namespace Soltera.Web.Client
 					? new SchedulingRequest()
 					: new SchedulingRequest(account);
 				request.RecurringID = recurringID;
-				return new SchedulingResponse(Process((Request)request, SchedulingAction.DETAILS.ToQueryString()));
+				return new SchedulingResponse(Process(request, SchedulingAction.DETAILS.ToQueryString()));
 			}
 			finally
 			{

@@ -28,8 +28,8 @@ namespace Soltera.Web.Client
         {
             // The overload without an account relies on the credentials that the base Request's
             // parameterless constructor supplies.
-            Client.TransactionStatusGateway.TransactionStatusRequest request =
-                new TransactionStatusGateway.TransactionStatusRequest(transactionID);
+            TransactionStatusRequest request =
+                new TransactionStatusRequest(transactionID);
 
             // The raw string from Process is parsed by TransactionStatusResponse.
             return new TransactionStatusResponse(Process(request));
@@ -44,8 +44,8 @@ namespace Soltera.Web.Client
         /// <returns>Amount of the transaction, found, timestamp, is approved</returns>
         public TransactionStatusResponse Status(String transactionID, SolteraAccount account)
         {
-            Client.TransactionStatusGateway.TransactionStatusRequest request =
-                new TransactionStatusGateway.TransactionStatusRequest(transactionID, account);
+            TransactionStatusRequest request =
+                new TransactionStatusRequest(transactionID, account);
 
             return new TransactionStatusResponse(Process(request));
         }
@@ -55,16 +55,16 @@ namespace Soltera.Web.Client
         /// </summary>
         public InitiateTransactionResponse Initiate()
         {
-            Client.TransactionStatusGateway.TransactionStatusRequest request =
-                 new TransactionStatusGateway.TransactionStatusRequest();
+            TransactionStatusRequest request =
+                 new TransactionStatusRequest();
 
             return _Initiate(request);
         }
 
         public InitiateTransactionResponse Initiate(SolteraAccount account)
         {
-            Client.TransactionStatusGateway.TransactionStatusRequest request =
-                 new TransactionStatusGateway.TransactionStatusRequest(account);
+            TransactionStatusRequest request =
+                 new TransactionStatusRequest(account);
 
             return _Initiate(request);
         }
