@@ -131,9 +131,8 @@ namespace Soltera.Web.Client
 		}
 
 		internal virtual TransactionResponse BuildResponse(string strResponse) {
-			TransactionResponse result = null;
-			TransactionResponse tempResponse = null;
-			result = tempResponse = new TransactionResponse(strResponse);
+			TransactionResponse tempResponse = new TransactionResponse(strResponse);
+			TransactionResponse result = tempResponse;
 			if ( result.TenderType == TenderType.CARD || result.TenderType == TenderType.DEBIT || result.TenderType == TenderType.EBT || result.TenderType == TenderType.GIFT ) {
 				result = new CardTransactionResponse(tempResponse);
 				tempResponse.Dispose();

@@ -204,16 +204,15 @@ namespace Soltera.Web.Client
 		/// </summary>
 		public static RecurringSchedule Lookup(string keyValue)
 		{
-			RecurringSchedule value = null;
 			if (string.IsNullOrEmpty(keyValue))
-				return value;
+				return null;
 			for (int i = 0; i < allReferences.Length; i++)
 			{
 				string key = allValues[i];
 				if (keyValue.Equals(key))
 					return allReferences[i];
 			}
-			return value;
+			return null;
 		}
 
 		/// <summary>

@@ -67,7 +67,7 @@ namespace Soltera.Web.Client
             // Returns null when the stored format is missing or not one of CSV, JSON or XML.
             get
             {
-                return null != ReportFormat.Lookup(Lookup(Request.RESPONSE_FORMAT)) ? ReportFormat.Lookup(Lookup(Request.RESPONSE_FORMAT)) : null;
+                return ReportFormat.Lookup(Lookup(Request.RESPONSE_FORMAT));
             }
             set
             {
